@@ -1,0 +1,7 @@
+namespace Newtonsoft.Json.Utilities
+{
+	/// <summary>
+	/// Only visible inside this assembly.
+	/// </summary>
+	internal delegate T Creator<T>();
+}
