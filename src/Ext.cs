@@ -18,4 +18,10 @@ public static class Ext
         RemoveCloneExtension(instance);
         return instance;
     }
+
+    // true for a null or empty string
+    public static bool IsNullOrEmpty(this string s)
+    {
+        return string.IsNullOrEmpty(s);
+    }
 }

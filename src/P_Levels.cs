@@ -160,6 +160,7 @@ public class P_Levels : ALRORIOSingleton<P_Levels>
 		Menu.Instance.Activate("HUD");
 		
 		ReferenceManager.I.RefreshRefrences();
+		ReferenceManager.I.scoreSystem.ResetScore();
 		ResetPlayer();
 		VehicleSelection.I.PlaceVehicleAtStartingPosition();
 		UnitySampleAssets.Cameras.PivotBasedCameraRig.I.SetTarget(VehicleSelection.I.SelectedVehicle.transform);	

@@ -88,18 +88,11 @@ public class ScoreSystem : MonoBehaviour {
 		// carry over.
 		roundScore += amount;
 		
-        // A best score is kept only if the key already exists; this method never creates it for
-        // the first time.
-        if (PlayerPrefs.HasKey("LevelGui " + P_Levels.I.CurrentLevelNum))
+        // The first win of a level saves its score; later wins keep the better one.
+        if (!PlayerPrefs.HasKey("LevelGui " + P_Levels.I.CurrentLevelNum)
+            || PlayerPrefs.GetInt("LevelGui " + P_Levels.I.CurrentLevelNum) < roundScore)
         {
-            var savedPoints = PlayerPrefs.GetInt("LevelGui " + P_Levels.I.CurrentLevelNum);
-            if (savedPoints < roundScore)
-            {
-                PlayerPrefs.SetInt("LevelGui " + P_Levels.I.CurrentLevelNum, roundScore);
-            }
-		
-			// Cleared only when a saved entry exists.
-			totalScore  = 0;
+            PlayerPrefs.SetInt("LevelGui " + P_Levels.I.CurrentLevelNum, roundScore);
         }
 	}
 }

@@ -43,9 +43,9 @@ public class SoundManager : MonoBehaviour
             
             GetComponent<AudioSource>().volume = value ? 1f: 0f;
 
-            // Saves the global listener volume cast to an int, so 0.5 is stored as 0. It does not
-            // save the source volume set above.
-            PlayerPrefs.SetInt("sound", (int)AudioListener.volume);
+            // Saves the new state, and the listener follows it as it does when loaded in Awake.
+            AudioListener.volume = value ? 1f : 0f;
+            PlayerPrefs.SetInt("sound", value ? 1 : 0);
             PlayerPrefs.Save();
         }
     }
@@ -57,10 +57,10 @@ public class SoundManager : MonoBehaviour
         {
             Instance = this;
             DontDestroyOnLoad(gameObject); // Ensures the sounds will stay on when changing scene or restart level.
-            GetComponent<AudioSource>().volume = Volume;
             // With no saved key the default is 1. This mutes or unmutes all audio, not just this
-            // source.
+            // source, which follows it so that On reads the saved state.
             AudioListener.volume = PlayerPrefs.GetInt("sound",1) > 0 ? 1f : 0f;
+            GetComponent<AudioSource>().volume = AudioListener.volume > 0 ? Volume : 0f;
         }
         else
             Destroy(gameObject);

@@ -1,0 +1,6 @@
+/// <summary>
+/// Held by GameManager's two round fields; nothing calls it.
+/// </summary>
+public class BC
+{
+}

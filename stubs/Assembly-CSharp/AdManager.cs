@@ -1,0 +1,54 @@
+// Stands in for the ads service (banner and interstitial ads); a plain stand-in: it keeps the
+// banner's state and logs what the service would show.
+using UnityEngine;
+
+public class AdManager : ALRORIOSingleton<AdManager>
+{
+	public bool InterstitialOnStartup;
+	public bool InterstitialOnWin;
+	public bool InterstitialOnFailed;
+
+	public bool BannerShown { get; private set; }
+
+	public bool IsInterstitialOnWin()
+	{
+		return InterstitialOnWin;
+	}
+
+	public bool IsInterstitialOnFailed()
+	{
+		return InterstitialOnFailed;
+	}
+
+	public void ShowBanner()
+	{
+		SetBanner(true);
+	}
+
+	public void HideBanner()
+	{
+		SetBanner(false);
+	}
+
+	void SetBanner(bool shown)
+	{
+		if (BannerShown != shown)
+		{
+			BannerShown = shown;
+			Debug.Log(shown ? "Ad: banner shown" : "Ad: banner hidden");
+		}
+	}
+
+	public void DisplayInterstitial()
+	{
+		Debug.Log("Ad: interstitial");
+	}
+
+	public void LoadMoreGamersBanner()
+	{
+		if (MoreGamersListener.Instance != null)
+		{
+			MoreGamersListener.Instance.LoadBanner();
+		}
+	}
+}
