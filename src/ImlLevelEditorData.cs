@@ -35,6 +35,10 @@ public class ImlLevelEditorData : ScriptableObject
 				level.Map.SetActive(level == CurrentLevel);
 			}
 		}
+		foreach (ImlMapEditorPiece piece in CurrentLevel.Map.GetComponentsInChildren<ImlMapEditorPiece>())
+		{
+			piece.Place();
+		}
 
 		LevelData data = CurrentLevel.LevelData;
 		Transform start = ALRORIOSingleton<P_Levels>.I.startingPosition;

@@ -33,8 +33,10 @@ public class ProfileScreen : MenuScreen
         Menu.Instance.Activate(name);
 		
 		// Gameplay is held off while the profile is open; ReturnMenu puts back the saved flag.
-		wasInGame = GameManager.I.inGame;
-		GameManager.I.inGame = false;
+		if (GameManager.I != null) {
+			wasInGame = GameManager.I.inGame;
+			GameManager.I.inGame = false;
+		}
 		
     }
 

@@ -12,7 +12,7 @@ public class RacingManager : IGameListener
 	public int Laps = 2;
 
 	[Tooltip("A computer car that stays this near one place is stuck")]
-	public float ResetDistanceTreshold = 0.5f;
+	public float ResetDistanceTreshold = 0.1f;
 	[Tooltip("Seconds a computer car may be stuck before it is put back on its track")]
 	public float ResetTimeout = 3;
 

@@ -231,6 +231,12 @@ public class IdNetManager : ALRORIOSingleton<IdNetManager>
 
 	void ShowScreen(string screen)
 	{
+		// The levels are in the game's scene: elsewhere it is loaded, as IdNetPlayButton does.
+		if (screen == "Levels" && Application.loadedLevel != 2)
+		{
+			MenuLoading.Instance.Load();
+			return;
+		}
 		Menu menu = Menu != null ? Menu : Menu.Instance;
 		if (menu != null)
 		{
