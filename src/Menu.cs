@@ -330,12 +330,12 @@ public class Menu : MonoBehaviour
     }
 
     /// <summary>
-    /// Both position and size are mapped through the same matrix.
+    /// Both corners are mapped through the same matrix; the size is the distance between them.
     /// </summary>
     public static Rect TransformRect(Matrix4x4 m, Rect rect)
     {
         Vector2 pos = TransformPoint(m, rect.position);
-        Vector2 size = TransformPoint(m, rect.size);
+        Vector2 size = TransformPoint(m, rect.position + rect.size) - pos;
         return new Rect(pos.x, pos.y, size.x, size.y);
     }
 
