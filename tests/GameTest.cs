@@ -43,12 +43,13 @@ public abstract class GameTest : IDisposable
 	/// </summary>
 	protected string Run(params string[] lines)
 	{
-		int from = Out.GetStringBuilder().Length;
-		foreach (string line in lines)
+		return Said(() =>
 		{
-			Commands.Run(line);
-		}
-		return Out.ToString().Substring(from);
+			foreach (string line in lines)
+			{
+				Commands.Run(line);
+			}
+		});
 	}
 
 	/// <summary>

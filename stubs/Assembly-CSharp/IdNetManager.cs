@@ -23,7 +23,6 @@ public class IdNetManager : ALRORIOSingleton<IdNetManager>
 
 	public int UnlockedLevelCount { get; private set; } = 1;
 
-	static IdNetManager kept;
 	bool online;
 	readonly Dictionary<int, int> levelBests = new Dictionary<int, int>();
 	readonly List<IdNetUser> board = new List<IdNetUser>();
@@ -32,12 +31,11 @@ public class IdNetManager : ALRORIOSingleton<IdNetManager>
 	protected override void Awake()
 	{
 		// The first copy is kept across scene loads; a later one destroys itself.
-		if (kept != null)
+		if (I != this)
 		{
 			Destroy(gameObject);
 			return;
 		}
-		kept = this;
 		base.Awake();
 		DontDestroyOnLoad(gameObject);
 		foreach (IdNetUser user in OtherPlayers)
