@@ -52,7 +52,7 @@ public static class Scenes
 	static void Common(bool idnet)
 	{
 		GameObject sound = Obj("SoundManager");
-		sound.AddComponent<AudioSource>();
+		sound.AddComponent<AudioSource>().playOnAwake = false;
 		SoundManager sm = sound.AddComponent<SoundManager>();
 		sm.ButtonClick = Clip("ButtonClick");
 		sm.DoorOpen = Clip("DoorOpen");
@@ -70,7 +70,9 @@ public static class Scenes
 		sm.SemaphoreGo = Clip("SemaphoreGo");
 
 		GameObject music = Obj("MusicManager");
-		music.AddComponent<AudioSource>().clip = Clip("Music", 60);
+		AudioSource tune = music.AddComponent<AudioSource>();
+		tune.clip = Clip("Music", 60);
+		tune.loop = true;
 		music.AddComponent<MusicManager>();
 
 		AdManager ads = Obj("AdManager").AddComponent<AdManager>();
@@ -160,7 +162,10 @@ public static class Scenes
 		Transform maps = Obj("Maps").transform;
 		GameObject map1 = Obj("Map1", maps), map2 = Obj("Map2", maps), map3 = Obj("Map3", maps);
 		GameObject police = Obj("Police", map2.transform);
-		police.AddComponent<AudioSource>().clip = Clip("Siren", 2);
+		AudioSource siren = police.AddComponent<AudioSource>();
+		siren.clip = Clip("Siren", 2);
+		siren.loop = true;
+		siren.enabled = false;
 		police.AddComponent<PoliceModule>();
 		Obj("PoliceCar", police.transform);
 
@@ -216,9 +221,16 @@ public static class Scenes
 		car.AddComponent<Collider>();
 		car.AddComponent<CarStarter>();
 		Transform audio = Obj("Audio", car.transform).transform;
-		Obj("EngineStart", audio).AddComponent<AudioSource>().clip = Clip("EngineStart", 1.5f);
-		Obj("Transmission", audio).AddComponent<AudioSource>().clip = Clip("Transmission");
-		Obj("Engine", audio).AddComponent<AudioSource>().clip = Clip("Engine");
+		AudioSource start = Obj("EngineStart", audio).AddComponent<AudioSource>();
+		start.clip = Clip("EngineStart", 1.5f);
+		start.playOnAwake = false;
+		foreach (string running in new[] { "Transmission", "Engine" })
+		{
+			AudioSource engine = Obj(running, audio).AddComponent<AudioSource>();
+			engine.clip = Clip(running);
+			engine.loop = true;
+			engine.mute = true;
+		}
 		Obj("Lights", car.transform).SetActive(false);
 		GameObject arrow = Obj("Arrow", car.transform, new Vector3(x, 2, 0));
 		arrow.AddComponent<LookAtTargetSpot>();

@@ -313,7 +313,6 @@ public class GameManager : ALRORIOSingleton<GameManager>
 		foreach (IGameListener gl in AllGameListeners())
 		{
 			gl.GamePickup();
-			gl.GameStopped();
 		}
 
 	}

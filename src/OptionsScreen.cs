@@ -8,9 +8,9 @@ public class OptionsScreen : MenuScreen
     string backMenu = "Main";
 	
 	public void ActivateMenu(){
-        // Toggle() does not call OnToggle, so this syncs the button without calling back into
-        // ActivateMenu.
-        transform.parent.GetComponentInChildren<OptionsButton>().Toggle(true);
+        // Toggle() does not call OnToggle, so this syncs the button of the screen being left
+        // without calling back into ActivateMenu.
+        Menu.Instance.ActiveMenuScreen.GetComponentInChildren<OptionsButton>().Toggle(true);
 
 		// Read before Activate(name) so it names the screen being left.
 		backMenu = Menu.Instance.ActiveMenuScreen.name;
@@ -28,7 +28,7 @@ public class OptionsScreen : MenuScreen
 	
     public void ReturnMenu(){
         Menu.Instance.Activate(backMenu);
-        transform.parent.GetComponentInChildren<OptionsButton>().Toggle(false);
+        Menu.Instance.ActiveMenuScreen.GetComponentInChildren<OptionsButton>().Toggle(false);
 		
 		if (GameManager.I != null) {
 			GameManager.I.inGame = wasInGame;

@@ -90,7 +90,7 @@ public class Jobs01To11Tests : Play01To11
 		ToLevels();
 		Assert.DoesNotContain("EngineStart", Clicks("Locked"));
 		Assert.Contains("\"Select Level\"", Screen());
-		Assert.Contains("Sound: EngineStart", Run("click 1", "frames 2"));
+		Assert.Matches("Sound: EngineStart\\s+Sound: Transmission\\s+Sound: Engine\\s", Run("click 1", "frames 2"));
 		string hud = Screen();
 		Assert.Contains("Label \"1:00\"", hud);
 		Assert.Contains("Label \"0 km/h\"", hud);
@@ -138,12 +138,14 @@ public class Jobs01To11Tests : Play01To11
 		PlayLevel(2);
 		string said = Run("move Car1 0 0 50", "frames 2");
 		Assert.Contains("Sound: GamePickup", said);
+		Assert.Contains("Sound: Siren", said);
 		Assert.Contains("\"Picked up!\"", Screen());
 		Run("touch 1190 590 0.8", "wait 0.8");
 		Assert.Equal(50, Pos("Car1")[2]);
 		float police = Pos("PoliceCar")[2];
 		Run("wait 10");
 		Assert.True(Pos("PoliceCar")[2] > police + 5, "police closes in");
+		Assert.Contains(" active", Where("Lights"));
 		Assert.Contains("Sound: GameWin", Run("move Car1 -30 0 0", "frames 2"));
 		Clean();
 	}

@@ -30,22 +30,19 @@ public class Jobs12To22Tests : GameTest
 		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
 		Engine.PrefsFile = file;
 		Start();
-		Assert.Contains("Sound: ButtonClick", Run("wait 2.1", "click Options", "frames 1", "click Sound", "frames 1"));
-		Assert.DoesNotContain("Sound:", Run("click Cursor", "frames 1", "click Back", "frames 1") + Music());
+		Assert.Contains("Sound: Music", Run("wait 2.1"));
+		Assert.Contains("Sound: ButtonClick", Run("click Options", "frames 1", "click Sound", "frames 1"));
+		Assert.DoesNotContain("Sound:", Run("click Cursor", "frames 1", "click Back", "frames 1"));
 		Engine.Reset();
 		Engine.PrefsFile = file;
 		Start();
-		string options = Run("wait 2.1", "click Options", "frames 1", "screen") + Music();
-		File.Delete(file);
+		string options = Run("wait 2.1", "click Options", "frames 1", "screen");
 		Assert.DoesNotContain("Sound:", options);
 		Assert.Contains("Toggle \"Sound\" off", options);
 		Assert.Contains("Toggle \"Cursor\" on", options);
 		Assert.Contains("Toggle \"Wheel\" off", options);
-	}
-
-	string Music()
-	{
-		return Said(() => MusicManager.Instance.GetComponent<AudioSource>().Play());
+		Assert.Contains("Sound: Music", Run("click Sound", "frames 1"));
+		File.Delete(file);
 	}
 
 	[Fact]

@@ -55,6 +55,18 @@ public class Rules01To11Tests : Play01To11
 	}
 
 	[Fact]
+	public void OnlineLastLevelWinCompletesTheGameWithoutARank()
+	{
+		PlayerPrefs.SetInt(P_Levels.ONLINE_CURRENT_LEVEL_STRING, 3);
+		PlayerPrefs.SetString("nickname", "\"Player\"");
+		Start(idnet: true);
+		Run("wait 2.1", "click Play", "frames 1", "click Play Online", "frames 3", "click 3", "frames 2");
+		Run("trigger LapTrigger Car1", "trigger LapTrigger Car1", "frames 2");
+		Assert.Contains("\"Game Complete\"", Screen());
+		Clean();
+	}
+
+	[Fact]
 	public void ReplayingAnEarlierLevelUnlocksNothingAndNextLevelFollowsIt()
 	{
 		PlayerPrefs.SetInt(Unlocked, 3);

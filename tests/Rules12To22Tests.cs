@@ -198,4 +198,24 @@ public class Rules12To22Tests : GameTest
 		Assert.Equal(cursor, hud.Contains("[Left]"));
 		Assert.Equal(cursor, hud.Contains("[Right]"));
 	}
+
+	[Fact]
+	public void OptionsReturnsToTheGameMenuWithItsToggleOff()
+	{
+		ToLevels();
+		Run("click Menu", "frames 1", "click Options", "frames 1", "click Back", "frames 1");
+		Assert.Contains("Toggle \"Options\" off", Screen());
+		Assert.Contains("Toggle \"Sound\"", Run("click Options", "frames 1", "screen"));
+	}
+
+	[Fact]
+	public void SignOutShowsThePlayMenuSignedOutAndBackStillLeavesIt()
+	{
+		Start(idnet: true);
+		Run("wait 2.1", "click Play", "frames 1", "click Register", "frames 1", "click Sign Out", "frames 1");
+		string menu = Screen();
+		Assert.Contains("Button \"Login\"", menu);
+		Assert.DoesNotContain("Play Online", menu);
+		Assert.Contains("\"Parking Game\"", Run("click Back", "frames 1", "screen"));
+	}
 }

@@ -123,11 +123,12 @@ public class IdNetManager : ALRORIOSingleton<IdNetManager>
 		StartCoroutine(SendRanking());
 	}
 
-	// The ranking reaches the rank screen as the service's answer would: later, here at the frame's end.
+	// The ranking reaches the rank screen as the service's answer would: later, here at the frame's end,
+	// and only while that screen, which asked for it, is the one showing.
 	IEnumerator SendRanking()
 	{
 		yield return new WaitForEndOfFrame();
-		if (IdNetRankScoreScreen.I != null)
+		if (IdNetRankScoreScreen.I != null && Menu.Instance.ActiveMenuScreen == IdNetRankScoreScreen.I.GetComponentInParent<MenuScreen>())
 		{
 			IdNetRankScoreScreen.I.ReceiveIdNetUserList(Ranking());
 		}

@@ -7,28 +7,73 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         float sourceVolume = 1;
+        bool muted;
+        // Running: enabled on an active object; playing: its clip runs (from startedAt), heard or not; heard: audible
+        // when last looked at.
+        bool running, playing, heard;
+        double startedAt;
+
+        /// <summary>As in Unity: the clip starts playing when the source wakes or is enabled on an active object.</summary>
+        public bool playOnAwake { get; set; } = true;
 
         public float volume
         {
             get { return sourceVolume; }
-            set { sourceVolume = Mathf.Clamp01(value); }
+            set { sourceVolume = Mathf.Clamp01(value); Refresh(); }
         }
 
-        public bool mute { get; set; }
+        public bool mute
+        {
+            get { return muted; }
+            set { muted = value; Refresh(); }
+        }
+
         public AudioClip clip { get; set; }
 
-        public void Play() => Sound(clip, volume);
-        public void PlayOneShot(AudioClip clip) => Sound(clip, volume);
-        public void PlayOneShot(AudioClip clip, float volumeScale) => Sound(clip, volume * volumeScale);
+        /// <summary>A looping clip plays until stopped; any other ends after its length.</summary>
+        public bool loop { get; set; }
 
-        /// <summary>An audible sound prints "Sound: " and the clip's name.</summary>
-        void Sound(AudioClip played, float loudness)
+        /// <summary>Starts the clip from its beginning: heard at once when audible.</summary>
+        public void Play()
         {
-            if (played != null && !mute && enabled && gameObject.activeInHierarchy && loudness > 0 && AudioListener.volume > 0)
+            playing = running;
+            startedAt = Time.now;
+            heard = false;
+            Refresh();
+        }
+
+        public void PlayOneShot(AudioClip clip)
+        {
+            if (running && Audible(clip))
             {
-                Console.WriteLine("Sound: " + played.name);
+                Console.WriteLine("Sound: " + clip.name);
             }
         }
+
+        /// <summary>Follows the source's state: starting to run plays the clip when playOnAwake, stopping stops it,
+        /// and a playing clip prints "Sound: " and its name each time it becomes audible.</summary>
+        internal override void Refresh()
+        {
+            if (Engine.Asleep && !running)
+            {
+                return;
+            }
+            bool run = enabled && gameObject.activeInHierarchy;
+            if (run != running)
+            {
+                running = run;
+                playing = run && playOnAwake;
+                startedAt = Time.now;
+            }
+            bool audible = playing && Audible(clip) && (loop || Time.now < startedAt + clip.length);
+            if (audible && !heard)
+            {
+                Console.WriteLine("Sound: " + clip.name);
+            }
+            heard = audible;
+        }
+
+        bool Audible(AudioClip played) => played != null && !mute && volume > 0 && AudioListener.volume > 0;
     }
 
     public sealed class AudioClip : Object
@@ -42,8 +87,21 @@ namespace UnityEngine
 
     public sealed class AudioListener : Behaviour
     {
+        static float listenerVolume = 1;
+
         /// <summary>The volume of everything heard (1 at start).</summary>
-        public static float volume { get; set; } = 1;
+        public static float volume
+        {
+            get { return listenerVolume; }
+            set
+            {
+                listenerVolume = value;
+                foreach (AudioSource source in Object.FindObjectsOfType(typeof(AudioSource)))
+                {
+                    source.Refresh();
+                }
+            }
+        }
     }
 
     /// <summary>Physics as data: each frame the engine moves the transform by velocity and turns it by

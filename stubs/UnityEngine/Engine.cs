@@ -26,6 +26,9 @@ namespace UnityEngine
         internal static int frameCount;
         static string prefsFile;
 
+        /// <summary>While a scene is built, what is added stays asleep.</summary>
+        internal static bool Asleep => sleep > 0;
+
         /// <summary>Registers a scene; its build index is the order of adding.</summary>
         public static void AddScene(string name, Action build) => scenes.Add((name, build));
 
@@ -197,6 +200,10 @@ namespace UnityEngine
                     Refresh(b);
                 }
             }
+            else if (sleep == 0 && c is Behaviour other)
+            {
+                other.Refresh();
+            }
         }
 
         /// <summary>Wakes what was added while asleep: Awake on every active one in order, then OnEnable.</summary>
@@ -213,6 +220,10 @@ namespace UnityEngine
                 Awake(b);
             }
             Array.ForEach(list, Refresh);
+            foreach (AudioSource source in Object.FindObjectsOfType(typeof(AudioSource)))
+            {
+                source.Refresh();
+            }
         }
 
         /// <summary>Brings a behaviour's life up to date with its object's state: Awake, OnEnable, OnDisable.</summary>
@@ -254,7 +265,7 @@ namespace UnityEngine
 
         internal static void HierarchyChanged(GameObject go)
         {
-            Array.ForEach(go.GetComponents<MonoBehaviour>(), Refresh);
+            Array.ForEach(go.GetComponents<Behaviour>(), b => b.Refresh());
             foreach (Transform child in go.transform)
             {
                 HierarchyChanged(child.gameObject);

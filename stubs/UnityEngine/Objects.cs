@@ -223,12 +223,14 @@ namespace UnityEngine
                 if (enabledSelf != value)
                 {
                     enabledSelf = value;
-                    if (this is MonoBehaviour b)
-                    {
-                        Engine.Refresh(b);
-                    }
+                    Refresh();
                 }
             }
+        }
+
+        /// <summary>Brings the behaviour up to date with its object's state.</summary>
+        internal virtual void Refresh()
+        {
         }
     }
 
@@ -237,6 +239,8 @@ namespace UnityEngine
     {
         // Where the behaviour is in its life: Awake called, OnEnable called (and no OnDisable since), Start called.
         [NonSerialized] internal bool awake, running, started;
+
+        internal override void Refresh() => Engine.Refresh(this);
 
         /// <summary>Runs the routine up to its first yield now, then on as the engine's frames go.</summary>
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
