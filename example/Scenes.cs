@@ -107,9 +107,6 @@ public static class Scenes
 	{
 		LinkManager links = Obj("LinkManager").AddComponent<LinkManager>();
 		links.MoreGamesURL = "https://games.example.com/more?ref=[DOMAIN]";
-		links.MoreGamesURLios = "https://apps.example.com/ios/more";
-		links.MoreGamesURLandroid = "https://apps.example.com/android/more";
-		links.PreloaderURL = "https://games.example.com/preloader?ref=[DOMAIN]";
 		links.LogoURL = "https://studio.example.com/?ref=[DOMAIN]";
 		links.LoadingScreenURL = "https://studio.example.com/splash?ref=[DOMAIN]";
 		links.FaceBookURL = "https://facebook.example.com/parkinggame";
@@ -117,8 +114,6 @@ public static class Scenes
 		links.SiteLockURL = new[] { "localhost", "example.com" };
 		links.HideSiteHost = new[] { "hidden.example.org" };
 		links.HideSiteElement = hidden.ToArray();
-		links.RateURLandroid = "https://apps.example.com/android/rate";
-		links.RateURLios = "https://apps.example.com/ios/rate";
 	}
 
 	// The game: created before the menu, so that P_Levels.Start and ReferenceManager.Start run
@@ -136,13 +131,13 @@ public static class Scenes
 		Obj("TargetPickupSpot").AddComponent<TargetPickupSpot>();
 		Obj("Wall", null, new Vector3(0, 0, -20)).AddComponent<Collider>();
 		GameObject trailer = Obj("Trailer", null, new Vector3(-10, 0, 0));
-		trailer.AddComponent<Collider>().isTrigger = true;
+		trailer.AddComponent<Collider>();
 		trailer.AddComponent<TrailerColisionDetection>();
 		GameObject waypoint = Obj("TrafficWaypoint", null, new Vector3(-10, 0, 20));
 		waypoint.AddComponent<Collider>();
 		waypoint.AddComponent<s_Waypoints>();
 		GameObject stopper = Obj("WaypointStopper", waypoint.transform);
-		stopper.AddComponent<Collider>().isTrigger = true;
+		stopper.AddComponent<Collider>();
 		stopper.AddComponent<S_WaypointStopper>();
 
 		levels.startingPosition = Obj("StartingPosition").transform;
@@ -184,7 +179,7 @@ public static class Scenes
 		ai.AddComponent<RacingAI>();
 		ai.AddComponent<ImlMapEditorPiece>();
 		GameObject lap = Obj("LapTrigger", map3.transform, new Vector3(0, 0, 10));
-		lap.AddComponent<Collider>().isTrigger = true;
+		lap.AddComponent<Collider>();
 		lap.AddComponent<LapTrigger>();
 		foreach (GameObject map in new[] { map1, map2, map3 })
 		{
@@ -260,7 +255,6 @@ public static class Scenes
 		GameObject root = Obj("Menu");
 		Menu menu = root.AddComponent<Menu>();
 		menu.MenuStyle = ScriptableObject.CreateInstance<UGMenuEditorData>();
-		menu.MenuStyle.FileName = "MenuStyle.json";
 		menu.MenuStyle.Background = Tex("Background");
 		menu.DisabledOnMenuScene = gameOnly;
 		Transform m = root.transform;
@@ -276,7 +270,6 @@ public static class Scenes
 		Txt(hud, "PickupText", "Picked up!", MC, 440, 270, 400, 60).gameObject.AddComponent<PickupText>();
 		semaphore = Ctl<RacingSemaphore>(hud, "RacingSemaphore", MC, 590, 100, 100, 250);
 		semaphore.Textures = new[] { Tex("Light1"), Tex("Light2"), Tex("Light3"), Tex("Go") };
-		semaphore.SemaphoreDelay = 1;
 		Ctl<PedalaGas>(hud, "PedalaGas", BR, 1120, 480, 140, 220).Texture = Tex("Gas");
 		Ctl<PedalaRikverc>(hud, "PedalaRikverc", BR, 960, 560, 140, 140).Texture = Tex("Reverse");
 		Ctl<ControlCursorLeft>(hud, "ControlCursorLeft", BL, 20, 560, 140, 140).Texture = Tex("Left");

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -28,20 +27,23 @@ public class VehicleSelection : ALRORIOSingleton<VehicleSelection>
 	{
 		ALRORIOSingleton<P_Levels>.I.vehicleSelectionCamera.SetActive(true);
 		ALRORIOSingleton<P_Levels>.I.mainCamera.SetActive(false);
-		currentVehicleIndex = Array.IndexOf(PlayableVehicles, SelectedVehicle);
-		ShowOnly(currentVehicleIndex);
+		currentVehicleIndex = System.Array.IndexOf(PlayableVehicles, SelectedVehicle);
+		ShowOnly(SelectedVehicle);
 		Menu.Instance.Activate("VehicleSelection");
 	}
 
 	public void SelectNextVehicle()
 	{
 		currentVehicleIndex = (currentVehicleIndex + 1) % PlayableVehicles.Length;
-		ShowOnly(currentVehicleIndex);
+		ShowOnly(PlayableVehicles[currentVehicleIndex]);
 	}
 
+	/// <summary>
+	/// Saves the selected vehicle, which VehicleSelect has just taken from the one on show.
+	/// </summary>
 	public void SelectVehicle()
 	{
-		PlayerPrefs.SetInt(PlayerPrefsKeys.GarageSelectedCar, Array.IndexOf(PlayableVehicles, SelectedVehicle));
+		PlayerPrefs.SetInt(PlayerPrefsKeys.GarageSelectedCar, currentVehicleIndex);
 		PlayerPrefs.Save();
 	}
 
@@ -50,7 +52,7 @@ public class VehicleSelection : ALRORIOSingleton<VehicleSelection>
 	/// </summary>
 	public void PlaceVehicleAtStartingPosition()
 	{
-		ShowOnly(Array.IndexOf(PlayableVehicles, SelectedVehicle));
+		ShowOnly(SelectedVehicle);
 		Transform start = ALRORIOSingleton<P_Levels>.I.startingPosition;
 		SelectedVehicle.transform.position = start.position;
 		SelectedVehicle.transform.rotation = start.rotation;
@@ -59,11 +61,11 @@ public class VehicleSelection : ALRORIOSingleton<VehicleSelection>
 		body.angularVelocity = Vector3.zero;
 	}
 
-	void ShowOnly(int index)
+	void ShowOnly(GameObject shown)
 	{
-		for (int i = 0; i < PlayableVehicles.Length; i++)
+		foreach (GameObject vehicle in PlayableVehicles)
 		{
-			PlayableVehicles[i].SetActive(i == index);
+			vehicle.SetActive(vehicle == shown);
 		}
 	}
 }

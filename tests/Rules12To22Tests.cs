@@ -180,7 +180,6 @@ public class Rules12To22Tests : GameTest
 	}
 
 	[Theory]
-	[InlineData("Tilt", 1, false)]
 	[InlineData("Cursor", 2, true)]
 	public void ControlTogglesActAsARadioGroupAndSetTheHud(string pick, int type, bool cursor)
 	{

@@ -8,7 +8,7 @@ public class AdManager : ALRORIOSingleton<AdManager>
 	public bool InterstitialOnWin;
 	public bool InterstitialOnFailed;
 
-	public bool BannerShown { get; private set; }
+	bool bannerShown;
 
 	public bool IsInterstitialOnWin()
 	{
@@ -32,9 +32,9 @@ public class AdManager : ALRORIOSingleton<AdManager>
 
 	void SetBanner(bool shown)
 	{
-		if (BannerShown != shown)
+		if (bannerShown != shown)
 		{
-			BannerShown = shown;
+			bannerShown = shown;
 			Debug.Log(shown ? "Ad: banner shown" : "Ad: banner hidden");
 		}
 	}

@@ -21,8 +21,6 @@ public class IdNetManager : ALRORIOSingleton<IdNetManager>
 	[HideInInspector]
 	public Menu Menu;
 
-	public int UnlockedLevelCount { get; private set; } = 1;
-
 	bool online;
 	readonly Dictionary<int, int> levelBests = new Dictionary<int, int>();
 	readonly List<IdNetUser> board = new List<IdNetUser>();
@@ -134,9 +132,9 @@ public class IdNetManager : ALRORIOSingleton<IdNetManager>
 		}
 	}
 
+	// The service keeps the count; nothing here reads it.
 	public void SendUnlockedLevelCount(int count)
 	{
-		UnlockedLevelCount = count;
 	}
 
 	public void ResetLevels()
@@ -145,7 +143,6 @@ public class IdNetManager : ALRORIOSingleton<IdNetManager>
 		PlayerPrefs.DeleteKey("global_score");
 		PlayerPrefs.Save();
 		levelBests.Clear();
-		UnlockedLevelCount = 1;
 		string player = Player();
 		board.RemoveAll(u => u.NickName == player);
 		Debug.Log("id.net: levels reset");
@@ -225,7 +222,6 @@ public class IdNetManager : ALRORIOSingleton<IdNetManager>
 		IdNetScoreScreen.I.UpdateGUI();
 		IdNetRankScoreScreen.I.UpdateGUI();
 		SendGlobalScore(level, globalScore);
-		SendUnlockedLevelCount(P_Levels.I.GetUnlockedLevelCount());
 	}
 
 	void ShowScreen(string screen)

@@ -154,7 +154,6 @@ namespace UnityEngine
             Application.absoluteURL = "";
             Application.platform = RuntimePlatform.WindowsPlayer;
             Application.loadedLevel = -1;
-            Application.loadedLevelName = "";
             AudioListener.volume = 1;
             Drawn = new List<DrawnItem>();
             GUI.Reset();
@@ -173,7 +172,6 @@ namespace UnityEngine
                 }
             }
             Application.loadedLevel = index;
-            Application.loadedLevelName = scenes[index].name;
             sleep++;
             try
             {
@@ -407,7 +405,7 @@ namespace UnityEngine
             {
                 bool due = co.wait is WaitForEndOfFrame ? atEndOfFrame && frameCount >= co.frame
                     : !atEndOfFrame && frameCount > co.frame
-                        && (co.wait is WaitForSeconds ? Time.now >= co.resumeAt - 1e-6 : !(co.wait is Coroutine inner) || inner.done);
+                        && (!(co.wait is WaitForSeconds) || Time.now >= co.resumeAt - 1e-6);
                 if (due && !co.done)
                 {
                     Step(co);
@@ -433,7 +431,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>OnDisable and OnDestroy on the behaviours concerned, then the objects are gone.</summary>
+        /// <summary>OnDisable on the behaviours concerned, then the objects are gone.</summary>
         static void DestroyNow(Object o)
         {
             if (o.destroyed || o is Transform)
@@ -447,10 +445,6 @@ namespace UnityEngine
             {
                 b.running = false;
                 Call(b, "OnDisable");
-            }
-            foreach (MonoBehaviour b in scripts.Where(b => b.awake))
-            {
-                Call(b, "OnDestroy");
             }
             o.destroyed = true;
             Array.ForEach(parts, p => p.destroyed = true);

@@ -34,8 +34,6 @@ namespace UnityEngine
         /// <summary>True in the frame of a click on it (the first control under the click takes it).</summary>
         public static bool Button(Rect position, string text, GUIStyle style) => Take(Add("Button", position, text).Rect);
 
-        public static bool Toggle(Rect position, bool value, string text) => Toggle(position, value, text, null);
-
         /// <summary>Returns the value, flipped in the frame of a click on it.</summary>
         public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
         {
@@ -144,8 +142,6 @@ namespace UnityEngine
 
     public class Font : Object
     {
-        public Font() { }
-        public Font(string name) { this.name = name; }
     }
 
     public class Texture : Object

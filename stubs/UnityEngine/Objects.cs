@@ -87,7 +87,6 @@ namespace UnityEngine
             return found.Length > 0 ? found[0] : null;
         }
 
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
     }
 
     public sealed class GameObject : Object
@@ -134,7 +133,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 
@@ -201,7 +199,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => owner.GetComponent<T>();
-        public Component GetComponent(Type type) => owner.GetComponent(type);
         public T[] GetComponents<T>() => owner.GetComponents<T>();
         public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => owner.GetComponentsInChildren<T>(includeInactive);
@@ -275,15 +272,10 @@ namespace UnityEngine
             set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
+        public Vector3 eulerAngles => rotation.eulerAngles;
 
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
         public Transform parent
         {
@@ -291,7 +283,6 @@ namespace UnityEngine
             set { SetParent(value); }
         }
 
-        public Transform root => parent == null ? this : parent.root;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
 
@@ -317,16 +308,8 @@ namespace UnityEngine
             p?.children.Add(this);
         }
 
-        /// <summary>The child with this name (a path "a/b" goes down through children), or null.</summary>
-        public Transform Find(string name)
-        {
-            Transform t = this;
-            foreach (string part in name.Split('/'))
-            {
-                t = t?.children.Find(c => c.name == part);
-            }
-            return t;
-        }
+        /// <summary>The direct child with this name, or null.</summary>
+        public Transform Find(string name) => children.Find(c => c.name == name);
 
         /// <summary>Unity's older name for Find.</summary>
         public Transform FindChild(string name) => Find(name);
@@ -335,8 +318,6 @@ namespace UnityEngine
 
         public Vector3 TransformPoint(Vector3 point) => rotation * point + position;
         public Vector3 InverseTransformPoint(Vector3 point) => Quaternion.Inverse(rotation) * (point - position);
-
-        public void LookAt(Transform target) => LookAt(target.position);
 
         public void LookAt(Vector3 worldPosition)
         {

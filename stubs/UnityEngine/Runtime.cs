@@ -44,20 +44,10 @@ namespace UnityEngine
         public int fingerId { get; set; }
     }
 
-    /// <summary>Unity's key codes (the keys a host may press).</summary>
+    /// <summary>Unity's key codes: the one the game reads.</summary>
     public enum KeyCode
     {
-        None = 0,
-        Backspace = 8,
-        Tab = 9,
-        Return = 13,
-        Escape = 27,
-        Space = 32,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow = 273,
-        DownArrow = 274,
-        RightArrow = 275,
-        LeftArrow = 276
+        C = 99
     }
 
     /// <summary>The player's input, as the host gave it through Engine for this frame.</summary>
@@ -68,10 +58,8 @@ namespace UnityEngine
         internal static readonly List<KeyCode> nextKeys = new List<KeyCode>(), keys = new List<KeyCode>();
         static Touch[] held = new Touch[0];
 
-        public static Vector3 mousePosition { get; private set; }
         public static Vector3 acceleration { get; set; }
         public static Touch[] touches => (Touch[])held.Clone();
-        public static int touchCount => held.Length;
 
         public static bool GetMouseButtonDown(int button) => button == 0 && click.HasValue;
         public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
@@ -84,10 +72,6 @@ namespace UnityEngine
             nextText = null;
             keys.AddRange(nextKeys);
             nextKeys.Clear();
-            if (click.HasValue)
-            {
-                mousePosition = new Vector3(click.Value.x, Screen.height - click.Value.y, 0);
-            }
 
             // A touch held since the last frame keeps its finger and is Stationary; a new one Began.
             List<Touch> before = new List<Touch>(held);
@@ -138,7 +122,6 @@ namespace UnityEngine
             nextText = null;
             nextKeys.Clear();
             held = new Touch[0];
-            mousePosition = Vector3.zero;
             acceleration = Vector3.zero;
         }
     }
@@ -147,7 +130,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message?.ToString() ?? "Null");
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
     }
 
@@ -169,7 +151,6 @@ namespace UnityEngine
     public static class Application
     {
         public static int loadedLevel { get; internal set; } = -1;
-        public static string loadedLevelName { get; internal set; } = "";
 
         /// <summary>The page's address in a browser build; the host sets it ("" at start).</summary>
         public static string absoluteURL { get; set; } = "";
@@ -180,7 +161,6 @@ namespace UnityEngine
         public static string dataPath => AppContext.BaseDirectory;
 
         public static void LoadLevel(string name) => Engine.Load(name);
-        public static void LoadLevel(int index) => Engine.Load(index);
 
         /// <summary>Nothing streams here: every level is fully there.</summary>
         public static float GetStreamProgressForLevel(string levelName) => 1f;
@@ -214,8 +194,7 @@ namespace UnityEngine
                         var saved = JsonSerializer.Deserialize<Dictionary<string, string[]>>(File.ReadAllText(Engine.PrefsFile));
                         foreach (KeyValuePair<string, string[]> pair in saved)
                         {
-                            values[pair.Key] = pair.Value[0] == "int" ? int.Parse(pair.Value[1], CultureInfo.InvariantCulture)
-                                : pair.Value[0] == "float" ? float.Parse(pair.Value[1], CultureInfo.InvariantCulture) : (object)pair.Value[1];
+                            values[pair.Key] = pair.Value[0] == "int" ? int.Parse(pair.Value[1], CultureInfo.InvariantCulture) : (object)pair.Value[1];
                         }
                     }
                 }
@@ -224,14 +203,11 @@ namespace UnityEngine
         }
 
         public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0) => Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
         public static void SetInt(string key, int value) => Values[key] = value;
-        public static void SetFloat(string key, float value) => Values[key] = value;
         public static void SetString(string key, string value) => Values[key] = value;
         public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteKey(string key) => Values.Remove(key);
-        public static void DeleteAll() => Values.Clear();
 
         /// <summary>Writes the prefs to Engine.PrefsFile, if there is one.</summary>
         public static void Save()
@@ -243,7 +219,7 @@ namespace UnityEngine
             var saved = new SortedDictionary<string, string[]>(StringComparer.Ordinal);
             foreach (KeyValuePair<string, object> pair in Values)
             {
-                string type = pair.Value is int ? "int" : pair.Value is float ? "float" : "string";
+                string type = pair.Value is int ? "int" : "string";
                 saved[pair.Key] = new[] { type, Convert.ToString(pair.Value, CultureInfo.InvariantCulture) };
             }
             File.WriteAllText(Engine.PrefsFile, JsonSerializer.Serialize(saved, new JsonSerializerOptions { WriteIndented = true }));
