@@ -73,6 +73,15 @@ namespace UnityEngine
             heard = audible;
         }
 
+        /// <summary>Refreshes every source on an active object.</summary>
+        internal static void RefreshAll()
+        {
+            foreach (AudioSource source in Object.FindObjectsOfType(typeof(AudioSource)))
+            {
+                source.Refresh();
+            }
+        }
+
         bool Audible(AudioClip played) => played != null && !mute && volume > 0 && AudioListener.volume > 0;
     }
 
@@ -96,10 +105,7 @@ namespace UnityEngine
             set
             {
                 listenerVolume = value;
-                foreach (AudioSource source in Object.FindObjectsOfType(typeof(AudioSource)))
-                {
-                    source.Refresh();
-                }
+                AudioSource.RefreshAll();
             }
         }
     }

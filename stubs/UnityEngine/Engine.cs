@@ -218,10 +218,7 @@ namespace UnityEngine
                 Awake(b);
             }
             Array.ForEach(list, Refresh);
-            foreach (AudioSource source in Object.FindObjectsOfType(typeof(AudioSource)))
-            {
-                source.Refresh();
-            }
+            AudioSource.RefreshAll();
         }
 
         /// <summary>Brings a behaviour's life up to date with its object's state: Awake, OnEnable, OnDisable.</summary>

@@ -86,7 +86,6 @@ namespace UnityEngine
             Object[] found = FindObjectsOfType(type);
             return found.Length > 0 ? found[0] : null;
         }
-
     }
 
     public sealed class GameObject : Object
