@@ -19,8 +19,9 @@ public class FinalScoreScreen : ALRORIOSingleton<FinalScoreScreen>
 		float amount = ALRORIOSingleton<ReferenceManager>.I.scoreSystem.totalScore;
 		float current = 0;
 	
-		// A zero or negative total skips the count and goes straight to the final label.
-		while (amount > 0)
+		// The count stops once less than 1 is left; a zero or negative total goes straight to the
+		// final label.
+		while (amount >= 1)
 		{
 			yield return new WaitForEndOfFrame();
 			

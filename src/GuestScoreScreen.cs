@@ -23,8 +23,8 @@ public class GuestScoreScreen : ALRORIOSingleton<GuestScoreScreen>
 		float current = 0f;
 
 		// Each frame moves 2% of what is left, so the count slows as it nears the total; with a
-		// total of 100, the first frame adds 2 and the next 1.96.
-		while(amount > 0)
+		// total of 100, the first frame adds 2 and the next 1.96. It stops once less than 1 is left.
+		while(amount >= 1)
 		{
 			yield return new WaitForEndOfFrame ();
 

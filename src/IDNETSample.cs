@@ -68,11 +68,13 @@ public class IDNETSample : MonoBehaviour
 		PostScore = GUI.TextField(new Rect(20, 300, 100, 20), PostScore);
 		if (GUI.Button(new Rect(20, 330, 100, 20), "Post Score"))
 		{
-			// int.Parse throws on empty, non-numeric or out-of-range text, so nothing is sent and
-			// the rest of this GUI pass is skipped.
-			int theScore = int.Parse(PostScore);
+			// Empty, non-numeric or out-of-range text sends nothing.
+			int theScore;
+			if (int.TryParse(PostScore, out theScore))
+			{
 		  IDNETObject = GameObject.Find("IDNET");
 		  IDNETObject.SendMessage("postscore", theScore);
+			}
 		}
 		
 		if (GUI.Button(new Rect(20, 360, 100, 20), "Leaderboard"))

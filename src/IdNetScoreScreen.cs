@@ -28,9 +28,9 @@ public class IdNetScoreScreen : ALRORIOSingleton<IdNetScoreScreen>
 		}
 		float current = 0;
 		
-		// Each frame moves 2% of the remainder. For example, 1000 shows 020 and then 040; a total
-		// of zero or less skips this loop.
-		while (amount > 0)
+		// Each frame moves 2% of the remainder until less than 1 is left. For example, 1000 shows 020
+		// and then 040; a total of zero or less skips this loop.
+		while (amount >= 1)
 		{
 			yield return new WaitForEndOfFrame();
 			

@@ -10,8 +10,8 @@ public class PickupText :ALRORIOSingleton<PickupText>
 	
 	public void ShowPickup ()
 	{
-		// Earlier coroutines keep running, so the first to finish hides the text, even if it was
-		// shown again since.
+		// An earlier count is stopped, so the text shows for three seconds from the last pickup.
+		StopAllCoroutines();
 		StartCoroutine(pickup());
 	}
 	

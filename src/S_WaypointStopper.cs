@@ -5,12 +5,13 @@ public class S_WaypointStopper : MonoBehaviour {
 
     void OnTriggerEnter()
     {
+        StopAllCoroutines();
         StartCoroutine(Stoper());
     }
 
     /// <summary>
-    /// Stops the parent's waypoint collider for 5 seconds. Each trigger starts another coroutine,
-    /// so overlapping ones can turn it back on early.
+    /// Stops the parent's waypoint collider for 5 seconds. Each trigger stops the earlier
+    /// coroutine, so the 5 seconds count from the last one.
     /// </summary>
     IEnumerator Stoper()
     {

@@ -145,6 +145,30 @@ public class Rules12To22Tests : GameTest
 		Assert.Equal(rank, label.Text);
 	}
 
+	[Theory]
+	[InlineData(typeof(ScoreScreen))]
+	[InlineData(typeof(GuestScoreScreen))]
+	[InlineData(typeof(IdNetScoreScreen))]
+	[InlineData(typeof(FinalScoreScreen))]
+	public void ScoreCountEndsOnTheRoundScore(Type type)
+	{
+		GameObject car = new GameObject("Car");
+		ScoreSystem score = car.AddComponent<ScoreSystem>();
+		new GameObject("References").AddComponent<ReferenceManager>().scoreSystem = score;
+		new GameObject("Levels").AddComponent<P_Levels>();
+		score.totalScore = 1000;
+		score.roundScore = 1100;
+		MenuText label = car.AddComponent<MenuText>();
+		Component screen = car.AddComponent(type);
+		type.GetField("descriptionLabel")?.SetValue(screen, Label("-"));
+		type.GetMethod("UpdateGUI").Invoke(screen, null);
+		for (int frame = 0; frame < 400; frame++)
+		{
+			Engine.Frame();
+		}
+		Assert.Equal("1100", label.Text);
+	}
+
 	[Fact]
 	public void CatmullRomRunsFromSecondToNextToLastNodeAndClosesOnce()
 	{
