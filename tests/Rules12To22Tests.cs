@@ -162,10 +162,7 @@ public class Rules12To22Tests : GameTest
 		Component screen = car.AddComponent(type);
 		type.GetField("descriptionLabel")?.SetValue(screen, Label("-"));
 		type.GetMethod("UpdateGUI").Invoke(screen, null);
-		for (int frame = 0; frame < 400; frame++)
-		{
-			Engine.Frame();
-		}
+		Commands.Frames(400);
 		Assert.Equal("1100", label.Text);
 	}
 
