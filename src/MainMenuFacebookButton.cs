@@ -7,7 +7,7 @@ public class MainMenuFacebookButton : MenuButton {
     /// </summary>
     public override void OnDraw()
     {
-        int posted = PlayerPrefs.GetInt("facebook", 0);
+        int posted = PlayerPrefs.GetInt(PlayerPrefsKeys.FacebookShare, 0);
         if (posted > 0)
         {
             return;

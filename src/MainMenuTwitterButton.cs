@@ -7,7 +7,7 @@ public class MainMenuTwitterButton : MenuButton
     /// </summary>
     public override void OnDraw()
     {
-        int posted = PlayerPrefs.GetInt("twitter", 0);
+        int posted = PlayerPrefs.GetInt(PlayerPrefsKeys.TwitterShare, 0);
         if (posted > 0)
         {
             return;

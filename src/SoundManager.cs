@@ -45,7 +45,7 @@ public class SoundManager : MonoBehaviour
 
             // Saves the new state, and the listener follows it as it does when loaded in Awake.
             AudioListener.volume = value ? 1f : 0f;
-            PlayerPrefs.SetInt("sound", value ? 1 : 0);
+            PlayerPrefs.SetInt(PlayerPrefsKeys.Sound, value ? 1 : 0);
             PlayerPrefs.Save();
         }
     }
@@ -59,7 +59,7 @@ public class SoundManager : MonoBehaviour
             DontDestroyOnLoad(gameObject); // Ensures the sounds will stay on when changing scene or restart level.
             // With no saved key the default is 1. This mutes or unmutes all audio, not just this
             // source, which follows it so that On reads the saved state.
-            AudioListener.volume = PlayerPrefs.GetInt("sound",1) > 0 ? 1f : 0f;
+            AudioListener.volume = PlayerPrefs.GetInt(PlayerPrefsKeys.Sound,1) > 0 ? 1f : 0f;
             GetComponent<AudioSource>().volume = AudioListener.volume > 0 ? Volume : 0f;
         }
         else

@@ -12,8 +12,8 @@ public class SplashLogo : MonoBehaviour {
     void Start(){
         Rect.width = width;
         Rect.height = height;
-        Rect.x = (1280 - Rect.width) / 2;
-        Rect.y = (720 - Rect.height) / 2;
+        Rect.x = (Menu.VirtualWidth - Rect.width) / 2;
+        Rect.y = (Menu.VirtualHeight - Rect.height) / 2;
     }
 	
     void Update(){
