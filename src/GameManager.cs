@@ -174,7 +174,7 @@ public class GameManager : ALRORIOSingleton<GameManager>
 			foreach (IGameListener gl in gls)
 			{
 				//skip null and disabled
-				if ((gl as MonoBehaviour) != null && (gl as MonoBehaviour).enabled) {
+				if (gl != null && gl.enabled) {
 					ret.Add(gl);
 				}
 			}

@@ -14,7 +14,7 @@ public class HealthBar : MenuMultiTexture
         
 		GUI.DrawTexture(Position, Textures[0]);
 		
-		float totalHealth = (float)ALRORIOSingleton<GameManager>.I.PlayerHealth;
+		float totalHealth = ALRORIOSingleton<GameManager>.I.PlayerHealth;
 		float currentHealth = ALRORIOSingleton<ReferenceManager>.I.player.CurrentHealth();
         
 		Rect percentageOfHealth = new Rect (Position);

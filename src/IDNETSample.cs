@@ -47,9 +47,8 @@ public class IDNETSample : MonoBehaviour
 		Retrievekey = GUI.TextField(new Rect(20, 160, 100, 20), Retrievekey);
 		if (GUI.Button(new Rect(20, 190, 100, 20), "Retrieve Value"))
 		{
-			string rKey = Retrievekey;
 		  IDNETObject = GameObject.Find("IDNET");
-		  IDNETObject.SendMessage("retrieve", rKey);
+		  IDNETObject.SendMessage("retrieve", Retrievekey);
 		}
 		
 		// Read on every GUI pass, so this shows whatever is currently stored under "value".
@@ -59,9 +58,8 @@ public class IDNETSample : MonoBehaviour
 		RemoveKey = GUI.TextField(new Rect(20, 240, 100, 20), RemoveKey);
 		if (GUI.Button(new Rect(20, 270, 100, 20), "Remove Key"))
 		{
-			string rmKey = RemoveKey;
 		  IDNETObject = GameObject.Find("IDNET");
-		  IDNETObject.SendMessage("remove", rmKey);
+		  IDNETObject.SendMessage("remove", RemoveKey);
 		}
 		
 		GUI.Label(new Rect(50, 285, 100, 20), "Score");
@@ -72,8 +70,8 @@ public class IDNETSample : MonoBehaviour
 			int theScore;
 			if (int.TryParse(PostScore, out theScore))
 			{
-		  IDNETObject = GameObject.Find("IDNET");
-		  IDNETObject.SendMessage("postscore", theScore);
+				IDNETObject = GameObject.Find("IDNET");
+				IDNETObject.SendMessage("postscore", theScore);
 			}
 		}
 		

@@ -43,7 +43,6 @@ public class IdNetPlayMenuScreen : MenuScreen
 				// Keeps only the middle characters when the stored value is longer than 2; a
 				// 5-character value shows its middle 3. Shorter values are shown as stored.
 				IdNetNickNameMenuText.Text = IdNetNickNameMenuText.Text.Substring(1, IdNetNickNameMenuText.Text.Length - 2);
-				IdNetNickNameMenuText.Text = IdNetNickNameMenuText.Text;
 			}
 		}
 		else

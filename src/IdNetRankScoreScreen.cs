@@ -20,8 +20,6 @@ public class IdNetRankScoreScreen : ALRORIOSingleton<IdNetRankScoreScreen>
     public void ReceiveIdNetUserList(List<IdNetUser> idNetUsers)
     {
         this.idNetUsers = idNetUsers;
-        float amount = ALRORIOSingleton<ReferenceManager>.I.scoreSystem.totalScore;
-		float current = 0;
         
         var currentNickName = PlayerPrefs.GetString("nickname");
         // The first and last characters are stripped, so "xABy" gives "AB" and a two-character

@@ -18,7 +18,7 @@ public class LookAtTargetSpot : MonoBehaviour
             return;
         }
 
-        distance = Vector3.Distance(transform.transform.position, spot.transform.position);
+        distance = Vector3.Distance(transform.position, spot.transform.position);
         if(distance > HideDistance)
         {
             transform.GetChild(0).GetComponent<Renderer>().enabled = true;

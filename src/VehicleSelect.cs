@@ -20,7 +20,7 @@ public class VehicleSelect : VehicleNext
         GameObject vehicle = ALRORIOSingleton<VehicleSelection>.I.PlayableVehicles[ALRORIOSingleton<VehicleSelection>.I.currentVehicleIndex];
     
         // The label reads "Selected" only while the shown vehicle is the chosen one.
-        if(ALRORIOSingleton<VehicleSelection>.I.SelectedVehicle == vehicle.gameObject)
+        if(ALRORIOSingleton<VehicleSelection>.I.SelectedVehicle == vehicle)
         {
             Text = "Selected";
         }
