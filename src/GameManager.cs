@@ -53,7 +53,7 @@ public class GameManager : ALRORIOSingleton<GameManager>
 	/// <summary>
 	/// Only the setter writes this flag. Reads go through PlayerEnabled, which also needs inGame.
 	/// </summary>
-	private bool player = false;
+	private bool playerEnabled = false;
 
 	//isPlayerEnabled
 	[HideInInspector]
@@ -61,10 +61,10 @@ public class GameManager : ALRORIOSingleton<GameManager>
 	{
 		// Reads false whenever no round is running, even just after setting it true.
 		get {
-			return player && inGame;
+			return playerEnabled && inGame;
 		}
 		set {
-			player = value;
+			playerEnabled = value;
 		}
 	}
 

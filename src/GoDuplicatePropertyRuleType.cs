@@ -1,5 +1,5 @@
 /// <summary>
-/// The GameObject Goduplicateproperty rule types.
+/// Go duplicate property rule types.
 /// </summary>
 public enum GoDuplicatePropertyRuleType {
 	/// <summary>

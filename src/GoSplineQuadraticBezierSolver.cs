@@ -27,7 +27,7 @@ public class GoSplineQuadraticBezierSolver : AbstractGoSplineSolver
 		a[0] = controlPoint - startPoint;
 		a[1] = startPoint - 2 * controlPoint + endPoint;
 
-		float lengthSquared;
+		float length;
 		
 		// we need to avoid making a = 0
 		if( a[1] != Vector3.zero )
@@ -39,15 +39,15 @@ public class GoSplineQuadraticBezierSolver : AbstractGoSplineSolver
 			var a3 = 2 * a32 + c2;
 			var u3 = a32 + c2 + a2;
 			
-			lengthSquared = ( 0.25f / a32 ) * ( a3 * Mathf.Sqrt( u3 ) - c2 * Mathf.Sqrt( a2 ) ) + ( q2 / ( 8 * Mathf.Pow( a32, 1.5f ) ) ) * ( Mathf.Log( 2 * Mathf.Sqrt( a32 * u3 ) + a3 ) - Mathf.Log( 2 * Mathf.Sqrt( a32 * a2 ) + c2 ) );
+			length = ( 0.25f / a32 ) * ( a3 * Mathf.Sqrt( u3 ) - c2 * Mathf.Sqrt( a2 ) ) + ( q2 / ( 8 * Mathf.Pow( a32, 1.5f ) ) ) * ( Mathf.Log( 2 * Mathf.Sqrt( a32 * u3 ) + a3 ) - Mathf.Log( 2 * Mathf.Sqrt( a32 * a2 ) + c2 ) );
 		}
 		else
 		{
 			// Straight line: the length is twice the start-to-control distance.
-			lengthSquared = 2 * a[0].magnitude;
+			length = 2 * a[0].magnitude;
 		}
 
-		return lengthSquared;
+		return length;
 	}
 	
 	

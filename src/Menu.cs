@@ -254,7 +254,7 @@ public class Menu : MonoBehaviour
         // The background is drawn when no screen is active or when the active screen asks for it.
         if (ActiveMenuScreen == null || ActiveMenuScreen.ShowBackground)
         {
-            var k = GUI.matrix;
+            var oldMatrix = GUI.matrix;
             // The background is drawn with the identity matrix so it fills the real screen rather
             // than the virtual canvas; the old matrix is restored afterwards.
             GUI.matrix = Matrix4x4.identity;
@@ -264,7 +264,7 @@ public class Menu : MonoBehaviour
                 GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), MenuStyle.Background, MenuStyle.BackgroundScaleMode);
             }
 
-            GUI.matrix = k;
+            GUI.matrix = oldMatrix;
         }
 
         // Every screen flagged Active is drawn, not only ActiveMenuScreen.

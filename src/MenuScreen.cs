@@ -60,7 +60,7 @@ public class MenuScreen : MonoBehaviour
         {
             if (control.enabled && control.gameObject.activeInHierarchy)
             {
-                Matrix4x4 onMatrix = Menu.SetMatrix(control.Alignment);
+                Matrix4x4 oldMatrix = Menu.SetMatrix(control.Alignment);
                 var backup = GUI.color;
                 // Tint is the menu accent multiplied by the control accent.
                 GUI.color *= control.Accent;
@@ -77,7 +77,7 @@ public class MenuScreen : MonoBehaviour
 
                 control.Draw();
                 GUI.color = backup;
-                GUI.matrix = onMatrix;
+                GUI.matrix = oldMatrix;
             }
         }
         if (Menu.Instance is MenuStudio)

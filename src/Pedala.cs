@@ -8,7 +8,7 @@ public abstract class Pedala : MenuTexture
 	public float AlphaWhenPressedValue = 1.0f;
 	
 	private bool BeingHeld;
-	private Rect Positiont;
+	private Rect ScreenRect;
 	
 	////////////////////////////////////////////////////////////////////////////////
 
@@ -18,7 +18,7 @@ public abstract class Pedala : MenuTexture
 
 		// Touch hits are tested against this transformed rect, while drawing uses the
 		// untransformed Position.
-		Positiont = Menu.TransformRect(Position, Alignment);
+		ScreenRect = Menu.TransformRect(Position, Alignment);
 	}
 	
 	public bool IsPressed()
@@ -36,7 +36,7 @@ public abstract class Pedala : MenuTexture
 		    {
 				// Touch y counts up from the bottom and GUI y counts down from the top, so y is
 				// flipped before the hit test.
-				if(Positiont.Contains( new Vector2(t.position.x, Screen.height - t.position.y )))
+				if(ScreenRect.Contains( new Vector2(t.position.x, Screen.height - t.position.y )))
 				{
 					beingheldthismoment = true;
 					break;

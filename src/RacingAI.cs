@@ -85,10 +85,10 @@ public class RacingAI : IGameListener
 		// The steering angle in degrees is divided by 55, so 27.5 degrees gives 0.5.
 		cc.steerInput = (new_steer/55);
 
-		float blocked = Vector3.Distance( blockedPosition, transform.position );
+		float distanceFromBlocked = Vector3.Distance( blockedPosition, transform.position );
 		// If the car stays within the threshold of blockedPosition for longer than ResetTimeout,
 		// it is moved back onto the track.
-		if( blocked <= RacingManager.Instance.ResetDistanceTreshold )
+		if( distanceFromBlocked <= RacingManager.Instance.ResetDistanceTreshold )
 		{
 			blockedTime += Time.deltaTime;
 			if( blockedTime > RacingManager.Instance.ResetTimeout ) //put car on last waypoint

@@ -10,11 +10,11 @@ public class SplashLoading : MonoBehaviour {
 	public string	SceneToLoad;
 	
 	bool		downloaded;
-	float		times;
+	float		startTime;
 	
 	void Start () {
 		// Start time, used to count download time against Delay.
-		times = Time.time;
+		startTime = Time.time;
 	}
 	void OnGUI () {
 		if (!downloaded){
@@ -32,7 +32,7 @@ public class SplashLoading : MonoBehaviour {
 				
 				// Download time counts toward the minimum splash time. A Delay of 3 with 1.2 s
 				// spent waits 1.8 s, and it never goes below 0.
-				Delay = Delay - (Time.time - times);
+				Delay = Delay - (Time.time - startTime);
 				if (Delay < 0)
 					Delay = 0;
 				StartCoroutine(Loading());
