@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-public class Rules01To11Tests : Play01To11
+public class PlayRuleTests : PlayTest
 {
 	const string Unlocked = P_Levels.LOCAL_CURRENT_LEVEL_STRING;
 

@@ -7,7 +7,7 @@ using RenleRa.Json.Examples;
 using UnityEngine;
 using Xunit;
 
-public class Jobs12To22Tests : GameTest
+public class SettingsServicesAndHelpersTests : GameTest
 {
 	const string Win = "move Car1 0 0 40";
 
@@ -147,7 +147,7 @@ public class Jobs12To22Tests : GameTest
 		Near(a, cubic.getPoint(0));
 		Near(new Vector3(2, 3, 0), cubic.getPoint(0.5f));
 		Near(d, cubic.getPoint(1));
-		Rules12To22Tests.Quad quad = new Rules12To22Tests.Quad(a, b, c);
+		SettingsServicesAndHelpersRuleTests.Quad quad = new SettingsServicesAndHelpersRuleTests.Quad(a, b, c);
 		Near(new Vector3(1, 3, 0), quad.getPoint(0.5f));
 		Near(c, quad.getPoint(1));
 		float polyline = 0;
@@ -191,7 +191,7 @@ public class Jobs12To22Tests : GameTest
 		Assert.Null(crate.transform.GetInterface<IProbe>());
 		Assert.Null(first.GetInterface<Probe>());
 		Assert.Empty(first.GetInterfaces<Probe>());
-		Assert.Equal(2, Out.ToString().Split("Error: Jobs12To22Tests+Probe: is not an actual interface!").Length - 1);
+		Assert.Equal(2, Out.ToString().Split("Error: SettingsServicesAndHelpersTests+Probe: is not an actual interface!").Length - 1);
 		GameObject copy = Ext.Instantiate(crate);
 		Assert.Equal("Crate", copy.name);
 		Assert.NotSame(crate, copy);

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-public class Rules12To22Tests : GameTest
+public class SettingsServicesAndHelpersRuleTests : GameTest
 {
 	const string More = "https://more.example.com/?ref=[DOMAIN]";
 

@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Helpers shared by the job and rule tests of jobs 1 to 11.
+/// Helpers shared by the play tests and their rule tests.
 /// </summary>
-public abstract class Play01To11 : GameTest
+public abstract class PlayTest : GameTest
 {
 	// x, y, z and the heading of an object, from the where command.
 	protected float[] Pos(string name)
@@ -39,10 +39,10 @@ public abstract class Play01To11 : GameTest
 	}
 }
 
-public class Jobs01To11Tests : Play01To11
+public class PlayTests : PlayTest
 {
 	[Fact]
-	public void J01SplashOpensItsLinkThenLoadsTheMenu()
+	public void SplashOpensItsLinkThenLoadsTheMenu()
 	{
 		Start();
 		Assert.Contains("Texture [Logo]", Screen());
@@ -53,7 +53,7 @@ public class Jobs01To11Tests : Play01To11
 	}
 
 	[Fact]
-	public void J02MenuScreensSwitchAndReturnAtAnyScreenSize()
+	public void MenuScreensSwitchAndReturnAtAnyScreenSize()
 	{
 		UnityEngine.Screen.width = 1024;
 		UnityEngine.Screen.height = 768;
@@ -73,7 +73,7 @@ public class Jobs01To11Tests : Play01To11
 	[Theory]
 	[InlineData(false, "\"Select Level\"")]
 	[InlineData(true, "\"Play as Guest\"")]
-	public void J03PlayShowsLevelsOrTheIdNetPlayMenu(bool idnet, string shown)
+	public void PlayShowsLevelsOrTheIdNetPlayMenu(bool idnet, string shown)
 	{
 		Start(idnet);
 		Run("wait 2.1", "click Play", "frames 3");
@@ -85,7 +85,7 @@ public class Jobs01To11Tests : Play01To11
 	}
 
 	[Fact]
-	public void J04LevelButtonStartsItsLevelAndLockedOnesDoNot()
+	public void LevelButtonStartsItsLevelAndLockedOnesDoNot()
 	{
 		ToLevels();
 		Assert.DoesNotContain("EngineStart", Clicks("Locked"));
@@ -106,7 +106,7 @@ public class Jobs01To11Tests : Play01To11
 	[InlineData("Wheel", "touch 100 560 1")]
 	[InlineData("Cursor", "touch 90 630 1")]
 	[InlineData("Tilt", "tilt -0.5")]
-	public void J05PedalAndTheChosenControlDriveAndTurnTheCar(string control, string steer)
+	public void PedalAndTheChosenControlDriveAndTurnTheCar(string control, string steer)
 	{
 		PlayLevel(1);
 		Clicks("Options", control, "Back");
@@ -119,7 +119,7 @@ public class Jobs01To11Tests : Play01To11
 	}
 
 	[Fact]
-	public void J06ParkingWinsSavesBestScoreAndUnlocksNextLevel()
+	public void ParkingWinsSavesBestScoreAndUnlocksNextLevel()
 	{
 		PlayLevel(1);
 		Assert.Contains("Sound: GameWin", Run("move Car1 0 0 40", "frames 2"));
@@ -133,7 +133,7 @@ public class Jobs01To11Tests : Play01To11
 	}
 
 	[Fact]
-	public void J07PickUpFreezesThenPoliceClosesInThenTargetWins()
+	public void PickUpFreezesThenPoliceClosesInThenTargetWins()
 	{
 		PlayLevel(2);
 		string said = Run("move Car1 0 0 50", "frames 2");
@@ -151,7 +151,7 @@ public class Jobs01To11Tests : Play01To11
 	}
 
 	[Fact]
-	public void J08HardHitCostsHealthAndTimeAndNoHealthFails()
+	public void HardHitCostsHealthAndTimeAndNoHealthFails()
 	{
 		PlayLevel(1);
 		Run("collide Car1 Wall 10", "frames 1");
@@ -167,7 +167,7 @@ public class Jobs01To11Tests : Play01To11
 	}
 
 	[Fact]
-	public void J09TimeOutFailsAndTryAgainRestarts()
+	public void TimeOutFailsAndTryAgainRestarts()
 	{
 		PlayLevel(1);
 		Assert.DoesNotContain("GameFail", Run("wait 59.5"));
@@ -179,7 +179,7 @@ public class Jobs01To11Tests : Play01To11
 	}
 
 	[Fact]
-	public void J10InGameButtonsRestartSwitchCameraPointAndLeave()
+	public void InGameButtonsRestartSwitchCameraPointAndLeave()
 	{
 		PlayLevel(1);
 		Run("wait 2", "move Car1 5 0 5");
@@ -199,7 +199,7 @@ public class Jobs01To11Tests : Play01To11
 	}
 
 	[Fact]
-	public void J11RaceCountsDownThenOpponentRacesAndWinsOnLaps()
+	public void RaceCountsDownThenOpponentRacesAndWinsOnLaps()
 	{
 		PlayLevel(3);
 		Assert.Contains("Texture [Light1]", Screen());
